@@ -21,7 +21,7 @@ namespace WEBCAMsupporter
                 {
                     width = Math.Min(bmp1.Width, bmp2.Width);
                     height = Math.Min(bmp1.Height, bmp2.Height);
-                    using (Bitmap draw = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format16bppRgb555))
+                    using (Bitmap draw = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
                     {
                         for (Int32 x = 0; x < width; x++)
                         {
@@ -49,8 +49,7 @@ namespace WEBCAMsupporter
                             try
                             {
                                 draw.Save(
-                                    Application.StartupPath
-                                    + @"\" + config.PatchImage
+                                    Path.Combine(Application.StartupPath, config.PatchImage)
                                     , ImageFormat.Jpeg);
                             }
                             catch (Exception ex)

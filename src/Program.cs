@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 
 namespace WEBCAMsupporter
@@ -14,11 +15,11 @@ namespace WEBCAMsupporter
             Config config = null;
             if (args.Length == 0)
             {
-                config = new Config(Application.StartupPath + @"\WEBCAMsupporter.CFG");
+                config = new Config(Path.Combine(Application.StartupPath, "WEBCAMsupporter.CFG"));
             }
             else
             {
-                config = new Config(Application.StartupPath + @"\" + args[0]);
+                config = new Config(Path.Combine(Application.StartupPath, args[0]));
             }
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
