@@ -117,10 +117,11 @@ namespace WEBCAMsupporter
                 ? hour < config.WatchStart || config.WatchEnd <= hour
                 : config.WatchEnd <= hour && hour < config.WatchStart)
                 return;
-            if (!File.Exists(config.TargetFilePath) || File.GetLastWriteTime(config.TargetFilePath) == lastWriteTime)
+            DateTime writeTime = File.GetLastWriteTime(config.TargetFilePath);
+            if (!File.Exists(config.TargetFilePath) || writeTime == lastWriteTime)
                 return;
             bool first = DateTime.MinValue == lastWriteTime;
-            lastWriteTime = File.GetLastWriteTime(config.TargetFilePath);
+            lastWriteTime = writeTime;
             File.Copy(config.TargetFilePath, currentImage, true);
             if (!first)
             {
