@@ -62,6 +62,7 @@ namespace WEBCAMsupporter
             }
             catch (Exception ex)
             {
+                score = -1;
             }
             return score;
         }

@@ -126,7 +126,8 @@ namespace WEBCAMsupporter
             if (!first)
             {
                 int score = ImageControl.CompareImage(config, previousImage, currentImage);
-                String log = String.Format("{0:yyyy/MM/dd HH:mm:ss} 変化 {1}%", DateTime.Now, score);
+                String log = String.Format("{0:yyyy/MM/dd HH:mm:ss} 変化 {1}", DateTime.Now,
+                    0 <= score ? score + "%" : "比較できません");
                 if (score < config.Threshold)
                     continuation = 0;
                 else if (0 == config.ContinuationLimit || continuation++ < config.ContinuationLimit)

@@ -42,8 +42,8 @@ namespace WEBCAMsupporter.Tests
         public void ReplaceFormatReplacesDateAndTimeFields()
         {
             String result = Config.ReplaceFormat("cam_{YY}{MM}{DD}{hh}{mm}{ss}");
-            Assert.Matches(@"^cam_\d{14}$", result);
-            Assert.StartsWith("cam_" + DateTime.Today.ToString("yyyyMMdd"), result);
+            Assert.Matches(@"^cam_\d{12}$", result);
+            Assert.StartsWith("cam_" + DateTime.Today.ToString("yyMMdd"), result);
         }
     }
 }
