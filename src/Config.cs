@@ -185,8 +185,7 @@ namespace WEBCAMsupporter
         }
         public static String ReplaceFormat(String format)
         {
-            String result = String.Empty;
-            result = format.Replace("{YY}", String.Format("{0:00}",DateTime.Today.Year % 100));
+            String result = format.Replace("{YY}", String.Format("{0:00}",DateTime.Today.Year % 100));
             result = result.Replace("{MM}", String.Format("{0:00}",DateTime.Today.Month));
             result = result.Replace("{DD}", String.Format("{0:00}", DateTime.Today.Day));
             result = result.Replace("{hh}", String.Format("{0:00}", DateTime.Now.Hour));

@@ -60,8 +60,7 @@ namespace WEBCAMsupporter
                         writer.WriteLine(String.Format("USER {0}\nPASS {1}\n",
                                config.MailAccount, config.MailPassword));
 
-                        String received = String.Empty;
-                        received = reader.ReadLine();
+                        String received = reader.ReadLine();
 
                         writer.WriteLine("QUIT\n");
                         writer.Close();
